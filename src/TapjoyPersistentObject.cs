@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class TapjoyPersistentObject : MonoBehaviour
+{
+    Ray ray;
+    RaycastHit rayCastHit;
+
+    public TextMesh getTapPointsText;
+}
