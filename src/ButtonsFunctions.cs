@@ -49,7 +49,8 @@ public class ButtonsFunctions : MonoBehaviour {
 	public void tryIAP(GameObject obj){
 	
 		
-		string tempID = "";
+		string tempID = obj.name;
+		GameObject.Find("IAPPersistentObject").SendMessage("TryToConsumeProduct", tempID);
 	}
 	
 	public void watchAdsAndContinue(){
