@@ -73,9 +73,7 @@ namespace UnityEngine
 
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
-            bool received = false;
-            foreach (Component c in components.ToArray()) received |= c.Call(methodName, value);
-            if (!received && options == SendMessageOptions.RequireReceiver) Debug.Log("SendMessage " + methodName + " has no receiver!");
+            if (!Receive(methodName, value) && options == SendMessageOptions.RequireReceiver) Debug.Log("SendMessage " + methodName + " has no receiver!");
         }
 
         public void BroadcastMessage(string methodName)
@@ -83,11 +81,17 @@ namespace UnityEngine
             if (!Broadcast(methodName, null)) Debug.Log("BroadcastMessage " + methodName + " has no receiver!");
         }
 
-        // Calls the method on this object's components and on its active children's.
-        internal bool Broadcast(string methodName, object value)
+        bool Receive(string methodName, object value)
         {
             bool received = false;
             foreach (Component c in components.ToArray()) received |= c.Call(methodName, value);
+            return received;
+        }
+
+        // Calls the method on this object's components and on its active children's.
+        internal bool Broadcast(string methodName, object value)
+        {
+            bool received = Receive(methodName, value);
             foreach (Transform child in transform.children.ToArray())
                 if (child.gameObject.active) received |= child.gameObject.Broadcast(methodName, value);
             return received;
@@ -272,7 +276,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (GameObject go in objects.ToArray()) if (go.inScene && go.transform.parent == null) Unload(go);
-            objects.Clear(); invokes.Clear(); destroying.Clear(); nextFrame.Clear(); touching.Clear(); scenes.Clear();
+            invokes.Clear(); destroying.Clear(); nextFrame.Clear(); touching.Clear(); scenes.Clear();
             time = 0;
             loaded = -1;
             PlayerPrefs.prefs.Clear();
