@@ -210,9 +210,11 @@ namespace UnityEngine
             List<System.Action> answers = nextFrame;
             nextFrame = new List<System.Action>();
             Flush();
-            foreach (Component c in Live())
+            // Components added during Start are not started yet, so one list serves both passes.
+            List<Component> live = Live();
+            foreach (Component c in live)
                 if (!c.started && Alive(c)) { c.started = true; c.Call("Start", null); }
-            foreach (Component c in Live())
+            foreach (Component c in live)
                 if (c.started && Alive(c)) c.Call("Update", null);
             foreach (var due in invokes.ToArray())
                 if (due.due <= time) { invokes.Remove(due); if (due.target.gameObject.inScene) due.target.Call(due.method, null); }
@@ -230,8 +232,11 @@ namespace UnityEngine
             List<(Collider2D a, Collider2D b)> entered = new List<(Collider2D, Collider2D)>();
             for (int i = 0; i < boxes.Count; i++)
                 for (int j = i + 1; j < boxes.Count; j++)
-                    if (boxes[i].Touches(boxes[j]) && now.Add((boxes[i], boxes[j])) && !touching.Contains((boxes[i], boxes[j])))
-                        entered.Add((boxes[i], boxes[j]));
+                {
+                    if (!boxes[i].Touches(boxes[j])) continue;
+                    now.Add((boxes[i], boxes[j]));
+                    if (!touching.Contains((boxes[i], boxes[j]))) entered.Add((boxes[i], boxes[j]));
+                }
             touching = now;
             foreach (var pair in entered)
             {
@@ -262,10 +267,16 @@ namespace UnityEngine
             Prefab(go);
         }
 
-        internal static void Load(int index)
+        // Unloads the scene's root objects with their children, all of them or those not kept across loads.
+        static void UnloadRoots(bool keepKept)
         {
             foreach (GameObject go in objects.ToArray())
-                if (go.inScene && go.transform.parent == null && !go.kept) Unload(go);
+                if (go.inScene && go.transform.parent == null && !(keepKept && go.kept)) Unload(go);
+        }
+
+        internal static void Load(int index)
+        {
+            UnloadRoots(true);
             loaded = index;
             scenes[index].build();
         }
@@ -275,7 +286,7 @@ namespace UnityEngine
         // An empty scene, as at the program's start: for the tests, which share this static state.
         public static void Reset()
         {
-            foreach (GameObject go in objects.ToArray()) if (go.inScene && go.transform.parent == null) Unload(go);
+            UnloadRoots(false);
             invokes.Clear(); destroying.Clear(); nextFrame.Clear(); touching.Clear(); scenes.Clear();
             time = 0;
             loaded = -1;
