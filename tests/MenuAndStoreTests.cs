@@ -5,6 +5,7 @@ using Xunit;
 public class MenuAndStoreTests : FromEmptyScene
 {
     static GameObject Buttons { get { return GameObject.Find("Buttons"); } }
+    static GameObject Shop { get { return GameObject.Find("ShopButtons"); } }
 
     [Fact]
     public void MenuButtonsLoadToggleOpenAndQuit()
@@ -21,13 +22,13 @@ public class MenuAndStoreTests : FromEmptyScene
         Assert.True(Logged("'NoSuchLevel' couldn't be loaded"));
 
         GameObject panel = loaded.GetComponent<FingerManager>().deathPanel;
-        GameObject.Find("ShopButtons").SendMessage("setObjectOn", panel);
+        Shop.SendMessage("setObjectOn", panel);
         Assert.True(panel.activeSelf);
-        GameObject.Find("ShopButtons").SendMessage("setObjectOff", panel);
+        Shop.SendMessage("setObjectOff", panel);
         Assert.False(panel.activeSelf);
-        GameObject.Find("ShopButtons").SendMessage("setSounds");
+        Shop.SendMessage("setSounds");
         Assert.Equal(1, PlayerPrefs.GetInt("soundsOn"));
-        GameObject.Find("ShopButtons").SendMessage("setSounds");
+        Shop.SendMessage("setSounds");
         Assert.Equal(0, PlayerPrefs.GetInt("soundsOn"));
 
         Buttons.SendMessage("OpenURL", "https://example.com/news");
@@ -127,7 +128,7 @@ public class MenuAndStoreTests : FromEmptyScene
     public void AnUnpaidPurchaseCreditsNothing()
     {
         StartGame("google");
-        GameObject.Find("ShopButtons").SendMessage("tryIAP", GameObject.Find("100cadecoins"));
+        Shop.SendMessage("tryIAP", GameObject.Find("100cadecoins"));
         Frames(2);
         Assert.True(Logged("consumePurchaseFailedEvent: 100cadecoins is not owned"));
         Assert.True(Logged("purchaseFailedEvent: "));
@@ -140,7 +141,7 @@ public class MenuAndStoreTests : FromEmptyScene
     {
         StartGame("amazon");
         AmazonIAP.pays = true;
-        GameObject.Find("ShopButtons").SendMessage("tryIAP", GameObject.Find("100cadecoins"));
+        Shop.SendMessage("tryIAP", GameObject.Find("100cadecoins"));
         Frames(5);
         Assert.Equal(100, PlayerPrefs.GetInt("totalCoins"));
         Assert.Equal(1, PlayerPrefs.GetInt("playerMadeAPurchase"));
