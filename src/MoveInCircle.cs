@@ -4,12 +4,12 @@ public class MoveInCircle : MonoBehaviour {
 
     public float speed;
     public float radius;
-    Vector3 pos;
+    Vector3 pos, center;
     float angleX, angleY;
 	// Use this for initialization
 	void Start () {
 
-        pos = transform.position;
+        pos = center = transform.position;
         angleY = pos.y;
 	}
 	
@@ -19,8 +19,8 @@ public class MoveInCircle : MonoBehaviour {
        
         angleY += speed * Mathf.PI / 5 * Time.deltaTime;
         angleX += speed * Mathf.PI / 5 * Time.deltaTime;
-        pos.x = Mathf.Cos(angleY) * radius;
-        pos.y = Mathf.Sin(angleY) * radius;
+        pos.x = center.x + Mathf.Cos(angleY) * radius;
+        pos.y = center.y + Mathf.Sin(angleY) * radius;
 
         transform.position = pos;
  

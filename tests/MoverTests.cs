@@ -60,18 +60,18 @@ public class MoverTests : FromEmptyScene
     }
 
     [Fact]
-    public void MoveInCircleKeepsToItsRadius()
+    public void MoveInCircleKeepsToItsRadiusRoundWhereItWasPlaced()
     {
-        MoveInCircle circle = Mover<MoveInCircle>("circle", 0, 0);
+        MoveInCircle circle = Mover<MoveInCircle>("circle", 3, 0);
         circle.speed = 5;
         circle.radius = 2;
         for (int i = 0; i < 50; i++)
         {
             Engine.Step();
             Vector3 p = circle.transform.position;
-            Assert.InRange(p.x * p.x + p.y * p.y, 3.99f, 4.01f);
+            Assert.InRange((p.x - 3) * (p.x - 3) + p.y * p.y, 3.99f, 4.01f);
         }
-        Assert.InRange(circle.transform.position.x, -2, -1.99f);
+        Assert.InRange(circle.transform.position.x, 1, 1.01f);
     }
 
     [Fact]
