@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -25,10 +26,10 @@ public class MoverTests : FromEmptyScene
             flips.Add(flip.transform.eulerAngles.z);
             wraps.Add(wrap.transform.eulerAngles.z);
         }
-        int top = flips.IndexOf(Max(flips));
+        int top = flips.IndexOf(flips.Max());
         Assert.InRange(flips[top], 90, 101);
         Assert.InRange(flips[top + 3], flips[top] - 31, flips[top] - 29);
-        top = wraps.IndexOf(Max(wraps));
+        top = wraps.IndexOf(wraps.Max());
         Assert.InRange(wraps[top], 90, 101);
         Assert.InRange(wraps[top + 1], 0, 11);
     }
@@ -91,6 +92,4 @@ public class MoverTests : FromEmptyScene
         Assert.Null(GameObject.Find("mover"));
         Assert.Null(GameObject.Find("child"));
     }
-
-    static float Max(List<float> values) { float max = values[0]; foreach (float v in values) max = System.Math.Max(max, v); return max; }
 }
