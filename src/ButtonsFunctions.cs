@@ -49,8 +49,7 @@ public class ButtonsFunctions : MonoBehaviour {
 	public void tryIAP(GameObject obj){
 	
 		
-		string tempID = obj.name;
-		GameObject.Find("IAPPersistentObject").SendMessage("TryToConsumeProduct", tempID);
+		GameObject.Find("IAPPersistentObject").SendMessage("TryToConsumeProduct", obj.name);
 	}
 	
 	public void watchAdsAndContinue(){
